@@ -97,6 +97,64 @@ namespace Keystroke.Util.Concatenator
             ProcessPendingEvents();
         }
 
+        private void copyButton_Click(object o, EventArgs s)
+        {
+            if (IsNullOrEmptyString(GetControlText(this.firstFieldComboBox))
+                || IsNullOrEmptyString(GetControlText(this.secondFieldComboBox))
+                || IsNullOrEmptyString(GetControlText(this.targetFieldComboBox)))
+            {
+                ShowMessageBox(GetResourceString(140), GetResourceString(718), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            object firstField = GetSelectedItem(this.firstFieldComboBox);
+            object secondField = GetSelectedItem(this.secondFieldComboBox);
+            object targetField = GetSelectedItem(this.targetFieldComboBox);
+            object separator = GetControlText(this.separatorTextBox);
+
+            object state = GetApplicationState(actApplication);
+            object list;
+            if (this.recordType == RecordType.Contact)
+            {
+                list = GetCurrentContactList(state);
+            }
+            else if (this.recordType == RecordType.Company)
+            {
+                list = GetCurrentCompanyList(state);
+            }
+            else if (this.recordType == RecordType.Group)
+            {
+                list = GetCurrentGroupList(state);
+            }
+            else
+            {
+                list = GetCurrentOpportunities(state);
+            }
+            int count = GetDataListCount(list);
+            object question = ConcatFourStrings(GetResourceString(180), count.ToString(), GetResourceString(220), GetCurrentUser());
+            if (ShowMessageBox(question, GetResourceString(718), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            {
+                return;
+            }
+
+            this.ShowBusyState();
+            SetProgressMaximum(this.progressBar, count);
+            object enumerator = GetDataListEnumerator(list);
+            while (MoveNextEnumerator(enumerator))
+            {
+                object entity = GetEnumeratorCurrent(enumerator);
+                object first = Convert.ToString(GetPropertyValue(firstField, entity));
+                object second = Convert.ToString(GetPropertyValue(secondField, entity));
+                SetPropertyValue(targetField, entity, ConcatThreeStrings(first, separator, second));
+                UpdateEntity(entity);
+                SetProgressValue(this.progressBar, GetProgressValue(this.progressBar) + 1);
+                ProcessPendingEvents();
+            }
+            DisposeObject(enumerator);
+            RefreshLoadedViews2(actApplication);
+            this.ShowReadyState();
+            CloseForm(this);
+        }
+
         private void cancelButton_Click(object o, EventArgs s)
         {
             CloseForm(this);
@@ -251,6 +309,11 @@ namespace Keystroke.Util.Concatenator
             ResumeControlLayout(this.targetGroupBox, false);
             PerformControlLayout(this.targetGroupBox);
             ResumeFormLayout(this, false);
+        }
+
+        internal static void PrepareForm(object o)
+        {
+            ((Form)o).ShowInTaskbar = false;
         }
 
         internal static object GetComboItems(object o)
