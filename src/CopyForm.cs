@@ -130,7 +130,7 @@ namespace Keystroke.Util.Concatenator
                 list = GetCurrentOpportunities(state);
             }
             int count = GetDataListCount(list);
-            object question = ConcatFourStrings(GetResourceString(180), count.ToString(), GetResourceString(220), GetCurrentUser());
+            object question = ConcatFourStrings(GetResourceString(180), count.ToString(), GetResourceString(220), GetConfirmText());
             if (ShowMessageBox(question, GetResourceString(718), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
             {
                 return;
@@ -378,7 +378,7 @@ namespace Keystroke.Util.Concatenator
 
         internal static object GetResourceString(int o)
         {
-            return ResourceStrings.Resources2.OnDR5PpH4(o);
+            return ResourceStrings.StringTable.GetString(o);
         }
 
         internal static object ConcatThreeStrings(object o, object s, object t)
@@ -386,9 +386,9 @@ namespace Keystroke.Util.Concatenator
             return string.Concat((string)o, (string)s, (string)t);
         }
 
-        internal static object GetCurrentUser()
+        internal static object GetConfirmText()
         {
-            return SessionHost.Current.LookupText862();
+            return Properties.Resources.LookupConfirmText();
         }
 
         internal static DialogResult ShowMessageBox(object o, object s, MessageBoxButtons t, MessageBoxIcon u)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace ResourceStrings
 {
   // The plug-in's string table: control names and texts, host names and message texts by id.
-  internal static class Resources2
+  internal static class StringTable
   {
     private static readonly Dictionary<int, string> Strings = new Dictionary<int, string>
     {
@@ -44,6 +44,6 @@ namespace ResourceStrings
       { 906, "CommandName" },
     };
 
-    internal static string OnDR5PpH4(int id) => Strings[id];
+    internal static string GetString(int id) => Strings[id];
   }
 }

@@ -5,17 +5,17 @@ using System.Globalization;
 using System.Resources;
 using System.Runtime.CompilerServices;
 
-namespace SessionHost
+namespace Keystroke.Util.Concatenator.Properties
 {
   [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
   [DebuggerNonUserCode]
-  internal class Current
+  internal class Resources
   {
     private static ResourceManager resourceMan;
     private static CultureInfo resourceCulture;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal Current()
+    internal Resources()
     {
     }
 
@@ -26,7 +26,7 @@ namespace SessionHost
       get
       {
         if (resourceMan == null)
-          resourceMan = new ResourceManager("cNvKbXN70PDibmefcE.qrc8vMbxLGNSdsuoUR", typeof(Current).Assembly);
+          resourceMan = new ResourceManager("Keystroke.Util.Concatenator.Properties.Resources", typeof(Resources).Assembly);
         return resourceMan;
       }
     }
@@ -41,7 +41,7 @@ namespace SessionHost
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static string LookupText862() => ResourceManager.GetString(GetStringById(862), resourceCulture);
+    internal static string LookupConfirmText() => ResourceManager.GetString(GetStringById(862), resourceCulture);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static string LookupCommandCaption() => ResourceManager.GetString(GetStringById(886), resourceCulture);
@@ -50,6 +50,6 @@ namespace SessionHost
     internal static string LookupCommandName() => ResourceManager.GetString(GetStringById(906), resourceCulture);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private static string GetStringById(int id) => (string) ResourceStrings.Resources2.OnDR5PpH4(id);
+    private static string GetStringById(int id) => ResourceStrings.StringTable.GetString(id);
   }
 }

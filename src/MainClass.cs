@@ -28,10 +28,10 @@ namespace Keystroke.Util.Concatenator
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void AfterLogin(object sender, EventArgs e) => this.AddCommand(SessionHost.Current.LookupCommandName(), SessionHost.Current.LookupCommandCaption(), null, false, new CommandHandler(this.OpenCopyForm));
+    private void AfterLogin(object sender, EventArgs e) => this.AddCommand(Properties.Resources.LookupCommandName(), Properties.Resources.LookupCommandCaption(), null, false, new CommandHandler(this.OpenCopyForm));
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void BeforeLogout(object sender, EventArgs e) => this.RemoveCommand(SessionHost.Current.LookupCommandName());
+    private void BeforeLogout(object sender, EventArgs e) => this.RemoveCommand(Properties.Resources.LookupCommandName());
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void AddCommand(string entityId, string cmdName, Icon icon, bool hasSeparator, CommandHandler cmdHandler)
@@ -106,6 +106,6 @@ namespace Keystroke.Util.Concatenator
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private static string GetLocalizedString(int id) => (string) ResourceStrings.Resources2.OnDR5PpH4(id);
+    private static string GetLocalizedString(int id) => ResourceStrings.StringTable.GetString(id);
   }
 }
