@@ -34,19 +34,19 @@ namespace Keystroke.Util.Concatenator
     private void BeforeLogout(object sender, EventArgs e) => this.RemoveCommand(Properties.Resources.LookupCommandName());
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void AddCommand(string entityId, string cmdName, Icon icon, bool hasSeparator, CommandHandler cmdHandler)
+    private void AddCommand(string commandName, string caption, Icon icon, bool hasSeparator, CommandHandler cmdHandler)
     {
       try
       {
-        if (this.CommandExists(entityId))
-          this.RemoveCommand(entityId);
-        CommandBarControl parent = this.ActApplication.Explorer.CommandBarCollection[GetLocalizedString(746)].ControlCollection[this.GetFormName(entityId)];
-        CommandBarButton commandBarButton = new CommandBarButton(cmdName, cmdName, (EventHandler) null, entityId, (Image) null, (Image) null);
-        commandBarButton.DisplayStyle = (CommandBarControl.ItemDisplayStyle) 2;
+        if (this.CommandExists(commandName))
+          this.RemoveCommand(commandName);
+        CommandBarControl parent = this.ActApplication.Explorer.CommandBarCollection[GetLocalizedString(746)].ControlCollection[this.GetMenuName(commandName)];
+        CommandBarButton commandBarButton = new CommandBarButton(caption, caption, null, commandName, null, null);
+        commandBarButton.DisplayStyle = CommandBarControl.ItemDisplayStyle.Text;
         if (icon != null)
           commandBarButton.Icon = icon;
         commandBarButton.HasSeparator = hasSeparator;
-        this.ActApplication.RegisterCommand(entityId, cmdHandler, default(RegisterType));
+        this.ActApplication.RegisterCommand(commandName, cmdHandler, default(RegisterType));
         parent.AddSubItem(commandBarButton);
       }
       catch
@@ -55,17 +55,17 @@ namespace Keystroke.Util.Concatenator
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private bool CommandExists(string entityId) => this.ActApplication.Explorer.CommandBarCollection[GetLocalizedString(746)].ControlCollection[entityId] != null;
+    private bool CommandExists(string commandName) => this.ActApplication.Explorer.CommandBarCollection[GetLocalizedString(746)].ControlCollection[commandName] != null;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private string GetFormName(string cmdName) => cmdName.Substring(0, cmdName.LastIndexOf(GetLocalizedString(780)));
+    private string GetMenuName(string commandName) => commandName.Substring(0, commandName.LastIndexOf(GetLocalizedString(780)));
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void RemoveCommand(string name)
     {
       this.ActApplication.RevokeCommand(name);
-      CommandBarControl index = this.ActApplication.Explorer.CommandBarCollection[GetLocalizedString(746)].ControlCollection[name];
-      this.ActApplication.Explorer.CommandBarCollection[GetLocalizedString(746)].ControlCollection[this.GetFormName(name)].RemoveSubItem(index);
+      CommandBarControl command = this.ActApplication.Explorer.CommandBarCollection[GetLocalizedString(746)].ControlCollection[name];
+      this.ActApplication.Explorer.CommandBarCollection[GetLocalizedString(746)].ControlCollection[this.GetMenuName(name)].RemoveSubItem(command);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -78,30 +78,30 @@ namespace Keystroke.Util.Concatenator
     {
       string currentViewName = ActApplication.CurrentViewName;
       MutableEntityFieldDescriptor[] descriptors;
-      RecordType NE_RecordType;
+      RecordType recordType;
       if (currentViewName.Contains(GetLocalizedString(786)))
       {
-        NE_RecordType = RecordType.Contact;
-        descriptors = (MutableEntityFieldDescriptor[]) ActApplication.ActFramework.Contacts.GetContactFieldDescriptors();
+        recordType = RecordType.Contact;
+        descriptors = ActApplication.ActFramework.Contacts.GetContactFieldDescriptors();
       }
       else if (currentViewName.Contains(GetLocalizedString(804)))
       {
-        NE_RecordType = RecordType.Company;
-        descriptors = (MutableEntityFieldDescriptor[]) ActApplication.ActFramework.Companies.GetCompanyFieldDescriptors();
+        recordType = RecordType.Company;
+        descriptors = ActApplication.ActFramework.Companies.GetCompanyFieldDescriptors();
       }
       else if (currentViewName.Contains(GetLocalizedString(822)))
       {
-        NE_RecordType = RecordType.Group;
-        descriptors = (MutableEntityFieldDescriptor[]) ActApplication.ActFramework.Groups.GetGroupFieldDescriptors();
+        recordType = RecordType.Group;
+        descriptors = ActApplication.ActFramework.Groups.GetGroupFieldDescriptors();
       }
       else if (currentViewName.Contains(GetLocalizedString(836)))
       {
-        NE_RecordType = RecordType.Opportunity;
-        descriptors = (MutableEntityFieldDescriptor[]) ActApplication.ActFramework.Opportunities.GetMutableEntityFieldDescriptors();
+        recordType = RecordType.Opportunity;
+        descriptors = ActApplication.ActFramework.Opportunities.GetMutableEntityFieldDescriptors();
       }
       else
         return;
-      CopyForm copyForm = new CopyForm(ref ActApplication, descriptors, NE_RecordType);
+      CopyForm copyForm = new CopyForm(ref ActApplication, descriptors, recordType);
       copyForm.ShowDialog();
     }
 
