@@ -32,45 +32,39 @@ namespace Keystroke.Util.Concatenator
         private ComboBox secondFieldComboBox;
         private GroupBox targetGroupBox;
 
-        public CopyForm(ref ActApplication actapp, MutableEntityFieldDescriptor[] arfd, RecordType rType)
+        public CopyForm(ref ActApplication actapp, MutableEntityFieldDescriptor[] fieldDescriptors, RecordType rType)
         {
             PrepareForm(this);
             this.InitializeComponent();
             actApplication = actapp;
-            this.fieldDescriptors = arfd;
+            this.fieldDescriptors = fieldDescriptors;
             this.recordType = rType;
         }
 
-        private void CopyForm_Load(object o, EventArgs s)
+        private void CopyForm_Load(object sender, EventArgs e)
         {
-            MutableEntityFieldDescriptor[] descriptors = this.fieldDescriptors;
-            for (int i = 0; i < descriptors.Length; i++)
+            foreach (MutableEntityFieldDescriptor descriptor in this.fieldDescriptors)
             {
-                MutableEntityFieldDescriptor descriptor = descriptors[i];
                 AddItem(GetComboItems(this.firstFieldComboBox), descriptor);
             }
 
-            descriptors = this.fieldDescriptors;
-            for (int i = 0; i < descriptors.Length; i++)
+            foreach (MutableEntityFieldDescriptor descriptor in this.fieldDescriptors)
             {
-                MutableEntityFieldDescriptor descriptor = descriptors[i];
                 AddItem(GetComboItems(this.secondFieldComboBox), descriptor);
             }
 
-            descriptors = this.fieldDescriptors;
-            for (int i = 0; i < descriptors.Length; i++)
+            foreach (MutableEntityFieldDescriptor field in this.fieldDescriptors)
             {
-                MutableEntityFieldDescriptor field = descriptors[i];
                 if (IsDescriptorReadOnly(field))
                 {
                     continue;
                 }
-                if (GetFieldType(field) == (FieldDataType)1
-                    || GetFieldType(field) == (FieldDataType)5
-                    || GetFieldType(field) == (FieldDataType)2
-                    || GetFieldType(field) == (FieldDataType)3
-                    || GetFieldType(field) == (FieldDataType)4
-                    || GetFieldType(field) == (FieldDataType)6)
+                if (GetFieldType(field) == FieldDataType.Character
+                    || GetFieldType(field) == FieldDataType.Memo
+                    || GetFieldType(field) == FieldDataType.Email
+                    || GetFieldType(field) == FieldDataType.Phone
+                    || GetFieldType(field) == FieldDataType.Url
+                    || GetFieldType(field) == FieldDataType.Initials)
                 {
                     AddItem(GetComboItems(this.targetFieldComboBox), field);
                 }
@@ -97,7 +91,7 @@ namespace Keystroke.Util.Concatenator
             ProcessPendingEvents();
         }
 
-        private void copyButton_Click(object o, EventArgs s)
+        private void copyButton_Click(object sender, EventArgs e)
         {
             if (IsNullOrEmptyString(GetControlText(this.firstFieldComboBox))
                 || IsNullOrEmptyString(GetControlText(this.secondFieldComboBox))
@@ -150,12 +144,12 @@ namespace Keystroke.Util.Concatenator
                 ProcessPendingEvents();
             }
             DisposeObject(enumerator);
-            RefreshLoadedViews2(actApplication);
+            RefreshLoadedViews(actApplication);
             this.ShowReadyState();
             CloseForm(this);
         }
 
-        private void cancelButton_Click(object o, EventArgs s)
+        private void cancelButton_Click(object sender, EventArgs e)
         {
             CloseForm(this);
         }
@@ -461,7 +455,7 @@ namespace Keystroke.Util.Concatenator
             ((IDisposable)o).Dispose();
         }
 
-        internal static void RefreshLoadedViews2(object o)
+        internal static void RefreshLoadedViews(object o)
         {
             ((ActApplication)o).RefreshLoadedViews();
         }
